@@ -1,0 +1,311 @@
+using System.Collections;
+using System.Collections.Generic;
+using Parse;
+using SmartLocalization;
+using System;
+using SimpleSQL;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using SA.Pattern;
+
+
+/// <summary>
+/// Splash screen logic. Analytics and immersive mode start in Awake, before Start runs the
+/// messaging init and the version check.
+/// </summary>
+public class splash : MonoBehaviour {
+
+
+    public SimpleSQLManager dbManager;
+    // Use this for initialization
+
+    void Awake() {
+        //Enable immersive mode
+
+        AndroidGoogleAnalytics.instance.StartTracking();
+        ImmersiveMode.instance.EnableImmersiveMode();
+
+    }
+
+    void Start() {
+        Singleton<GoogleCloudMessageService>.Instance.Init();
+
+        Debug.Log(LanguageManager.Instance.GetTextValue("loadUpdate"));
+        StartCoroutine(ClospopUp());
+    }
+
+
+
+
+
+    /// <summary>
+    /// Downloads all data again when a cloud appDbVersion row's Version differs from the one saved
+    /// in PlayerPrefs.
+    /// </summary>
+    IEnumerator CheckDatabaseVersion() {
+
+        var historyQuery = new ParseQuery<ParseObject>("appDbVersion");
+
+        var queryTask = historyQuery.FindAsync();
+
+        // Checks the task once per frame, so the main thread keeps rendering while the query runs.
+        while (!queryTask.IsCompleted) {
+            yield return null;
+        }
+
+        var results = queryTask.Result;
+
+        foreach (var result in results) {
+
+            int Version = result.Get<int>("Version");
+            // ClospopUp stores 0 when no key exists, so a first run with a cloud Version of 0
+            // downloads nothing.
+            if (PlayerPrefs.GetInt("Version") != Version) {
+                GetAllDataFromCloud();
+                PlayerPrefs.SetInt("Version", Version);
+            }
+        }
+
+        if (queryTask.IsFaulted) {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
+        } else if (queryTask.IsCanceled) {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), "Canceled");
+        }
+    }
+
+
+    /// <summary>
+    /// Tables are dropped and recreated first so each download fills an empty table. The three
+    /// coroutines then run at the same time, one per table.
+    /// </summary>
+    void GetAllDataFromCloud() {
+
+        MNP.ShowPreloader(string.Empty, LanguageManager.Instance.GetTextValue("loadUpdate"));
+        DropTables();
+        dbManager.CreateTable<Colors>();
+        dbManager.CreateTable<ColorsCategories>();
+        dbManager.CreateTable<ColorType>();
+
+        StartCoroutine(ColorsDataFromCloud());
+        StartCoroutine(CategoriesDataFromCloud());
+        StartCoroutine(TypesDataFromCloud());
+
+
+
+    }
+
+
+
+
+
+
+
+
+    /// <summary>
+    /// Creates the Version key if it is missing, then runs the version check only on a carrier or
+    /// local network connection.
+    /// </summary>
+    IEnumerator ClospopUp() {
+        if (!PlayerPrefs.HasKey("Version")) {
+            PlayerPrefs.SetInt("Version", 0);
+        }
+
+
+        if ((Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) || (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)) {
+
+
+            StartCoroutine(CheckDatabaseVersion());
+
+
+
+
+        } else {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("wifi"));
+        }
+
+        // Starts location services whatever the network state.
+        Input.location.Start();
+
+        // The preloader is hidden after 40 seconds, whether or not the downloads have finished.
+        yield return new WaitForSeconds(40);
+
+        MNP.HidePreloader();
+    }
+
+
+
+
+
+
+
+
+    IEnumerator ColorsDataFromCloud() {
+
+
+
+        // Fetches at most 650 colour rows in this query.
+        var historyQuery = new ParseQuery<ParseObject>("Colors")
+
+            .Limit(650);
+
+
+        // Initiate the query
+        var queryTask = historyQuery.FindAsync();
+
+        // Wait until the task is completed
+        while (!queryTask.IsCompleted)
+            yield return null;
+
+        // Access the results
+        var results = queryTask.Result;
+
+        foreach (var result in results) {
+            DbAddNewColor(
+result.Get<string>("ColorName"),
+                result.Get<string>("ColorCode"),
+                result.Get<string>("ColorType"),
+                result.Get<string>("ColorCat"),
+                result.Get<string>("r"),
+                result.Get<string>("g"),
+                result.Get<string>("b"));
+
+
+        }
+        // Only the colours download hides the preloader. The category and type downloads never do.
+        if (queryTask.IsCompleted) {
+            MNP.HidePreloader();
+        }
+
+        if (queryTask.IsFaulted) {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
+
+            Debug.Log("Failed Loading Data From Server");
+            MNP.HidePreloader();
+        }
+
+
+    }
+
+
+
+
+
+    IEnumerator CategoriesDataFromCloud() {
+
+        var historyQuery = new ParseQuery<ParseObject>("ColorsCategories");
+
+        var queryTask = historyQuery.FindAsync();
+
+        while (!queryTask.IsCompleted) {
+            yield return null;
+        }
+
+        var results = queryTask.Result;
+        foreach (var result in results) {
+            int CatID = result.Get<int>("CatID");
+            string CatName = result.Get<string>("CatName");
+            string CatType = result.Get<string>("CatType");
+            // The cloud field "Order" is stored in the CatOrder column.
+            int CatOrder = result.Get<int>("Order");
+            DbAddNewColorCategory(CatID, CatName, CatType, CatOrder);
+
+        }
+
+        if (queryTask.IsFaulted) {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
+
+            Debug.Log("Failed Loading Data From Server");
+        }
+        if (queryTask.IsCompleted) {
+        }
+
+    }
+
+
+
+
+
+    IEnumerator TypesDataFromCloud() {
+
+        var historyQuery = new ParseQuery<ParseObject>("ColorType");
+
+        var queryTask = historyQuery.FindAsync();
+
+        while (!queryTask.IsCompleted) {
+            yield return null;
+        }
+
+        var results = queryTask.Result;
+        foreach (var result in results) {
+            int TypeID = result.Get<int>("TypeID");
+            string TypeName = result.Get<string>("TypeName");
+            AddNewColorType(TypeID, TypeName);
+
+        }
+
+        if (queryTask.IsFaulted) {
+            new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
+        }
+        if (queryTask.IsCompleted) {
+        }
+
+    }
+
+
+
+
+
+    void DbAddNewColor(string ColorName, string ColorCode, string ColorType, string ColorCat, string r, string g, string b) {
+
+        // Values are bound to the ? placeholders, not joined into the SQL text.
+        dbManager.Execute("INSERT INTO Colors (ColorName,ColorCode ,ColorType,ColorCat, r,g,b ) VALUES (?, ?, ?, ?, ?,?,?)",
+            ColorName, ColorCode, ColorType, ColorCat, r, g, b);
+
+
+
+    }
+
+    void DbAddNewColorCategory(int CatID, string CatName, string CatType, int CatOrder) {
+        dbManager.Execute("INSERT INTO ColorsCategories (CatID, CatName, CatType, CatOrder) VALUES (?, ?, ?, ?)",
+            CatID, CatName, CatType, CatOrder);
+
+
+    }
+
+    void AddNewColorType(int TypeID, string TypeName) {
+        dbManager.Execute("INSERT INTO ColorType (TypeID,TypeName) VALUES (?, ?)",
+            TypeID, TypeName);
+
+
+    }
+
+    void DbAddStore(string StoreName, string Phone, string Latitude, string Longitude, string country, string StoreAddress) {
+        dbManager.Execute("INSERT INTO StoreLocator (StoreName, Phone, Latitude, Longitude, country, StoreAddress) VALUES (?, ?, ?, ?,?,?)",
+            StoreName, Phone, Latitude, Longitude, country, StoreAddress);
+
+
+    }
+
+    void DbDeleteContent() {
+
+        dbManager.Execute("DELETE  FROM ColorType");
+        dbManager.Execute("DELETE  FROM ColorsCategories");
+
+        dbManager.Execute("DELETE  FROM Colors");
+
+    }
+
+    void DropTables() {
+        // IF EXISTS keeps the first run from failing when the tables have not been created yet.
+        string SQL = "DROP TABLE IF EXISTS  \"Colors\"";
+        dbManager.Execute(SQL);
+
+        SQL = "DROP TABLE IF EXISTS  \"ColorsCategories\"";
+        dbManager.Execute(SQL);
+        SQL = "DROP TABLE IF EXISTS  \"ColorType\"";
+        dbManager.Execute(SQL);
+    }
+
+
+}
