@@ -43,6 +43,7 @@ public class DataBasePdfs : MonoBehaviour
         _TypeData = new List<ColorType>();
         _StoresLocator = new List<StoreLocator>();
         _ColorsByCat = new List<ColorByCat>();
+        StartCoroutine(ColorsDataFromCloud());
     }
 
     public void ClearColorsTabsInt()

@@ -115,7 +115,7 @@ public class MyMarkersEvents : MonoBehaviour
 			yield return null;
 		}
 		List<StoreLocator> _StoresLocatorData = new List<StoreLocator>();
-		IEnumerable<ParseObject> results = queryTask.Result;
+		IEnumerable<ParseObject> results = queryTask.IsFaulted ? new List<ParseObject>() : queryTask.Result;
 		foreach (ParseObject result in results)
 		{
 
@@ -145,14 +145,8 @@ public class MyMarkersEvents : MonoBehaviour
 
 
 
-			// Runs for every result and every existing marker, so earlier markers gain one more
-			// OnMarkerClick handler each pass; with six results the first one ends up with seven.
-			foreach (OnlineMapsMarker marker in api.markers) marker.OnClick += OnMarkerClick;
-
 			MNP.HidePreloader();
 		}
-		// When the query faults, the loop above has already thrown on queryTask.Result, so this
-		// branch is reached only if Result did not throw.
 		if (queryTask.IsFaulted)
 		{
 

@@ -68,8 +68,7 @@ public class playscript : MonoBehaviour {
             SmartLocalization.LanguageManager.Instance.ChangeLanguage("ar");
             if (SmartLocalization.LanguageManager.Instance.CurrentlyLoadedCulture.languageCode == "ar")
             {
-                // The Alert label shows the "HomeLink" text, not "Alert".
-                Alert.text = SmartLocalization.LanguageManager.Instance.GetTextValue("HomeLink");
+                Alert.text = SmartLocalization.LanguageManager.Instance.GetTextValue("Alert");
                 watch_again.text = SmartLocalization.LanguageManager.Instance.GetTextValue("watch_again");
                 no.text = SmartLocalization.LanguageManager.Instance.GetTextValue("no");
                 watch_again_desc.text = SmartLocalization.LanguageManager.Instance.GetTextValue("watch_again_desc");

@@ -58,11 +58,11 @@ public class sampleManager : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            IosDownload.SetActive(false);
+            AndroidDownload.SetActive(false);
         }
         else if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidDownload.SetActive(false);
+            IosDownload.SetActive(false);
         }
         
         // The sample lists must exist before InitInterior and InitExterior fill them further down;

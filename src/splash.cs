@@ -54,7 +54,7 @@ public class splash : MonoBehaviour {
             yield return null;
         }
 
-        var results = queryTask.Result;
+        var results = queryTask.IsFaulted ? new List<ParseObject>() : queryTask.Result;
 
         foreach (var result in results) {
 
@@ -158,7 +158,7 @@ public class splash : MonoBehaviour {
             yield return null;
 
         // Access the results
-        var results = queryTask.Result;
+        var results = queryTask.IsFaulted ? new List<ParseObject>() : queryTask.Result;
 
         foreach (var result in results) {
             DbAddNewColor(
@@ -201,7 +201,7 @@ result.Get<string>("ColorName"),
             yield return null;
         }
 
-        var results = queryTask.Result;
+        var results = queryTask.IsFaulted ? new List<ParseObject>() : queryTask.Result;
         foreach (var result in results) {
             int CatID = result.Get<int>("CatID");
             string CatName = result.Get<string>("CatName");
@@ -236,7 +236,7 @@ result.Get<string>("ColorName"),
             yield return null;
         }
 
-        var results = queryTask.Result;
+        var results = queryTask.IsFaulted ? new List<ParseObject>() : queryTask.Result;
         foreach (var result in results) {
             int TypeID = result.Get<int>("TypeID");
             string TypeName = result.Get<string>("TypeName");

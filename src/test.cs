@@ -9,11 +9,13 @@ public class test : MonoBehaviour
     public RawImage img;
     void Start()
     {
+        AndroidCamera.instance.OnImagePicked += OnImagePicked;
         AndroidCamera.instance.GetImageFromCamera();
     }
 
     public void AddPic()
     {
+        AndroidCamera.instance.OnImagePicked += OnImagePicked;
         AndroidCamera.instance.GetImageFromCamera();
     }
     /// <summary>

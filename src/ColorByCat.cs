@@ -1,0 +1,6 @@
+/// <summary>
+/// Declared in lists only; no member is used.
+/// </summary>
+public class ColorByCat
+{
+}
