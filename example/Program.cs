@@ -80,7 +80,7 @@ public static class Program
         int dot = target.LastIndexOf('.');
         string script = target.Substring(0, dot), method = target.Substring(dot + 1);
         Type type = typeof(DrawLine).Assembly.GetType(script) ?? typeof(DrawLine).Assembly.GetType("ixbeZa." + script);
-        if (type == null)
+        if (method == "SetActive")
         {
             var go = Engine.All().FirstOrDefault(g => g.name == script);
             if (go == null) Console.WriteLine("No script or object " + script);

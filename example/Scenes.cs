@@ -258,6 +258,7 @@ public static class Scenes
         Label("Saved Color Name", save, "My colour");
         save.AddComponent<saveImageItem>();
         Fill();
+        mesh.GetComponent<MeshSettings>().myMesh = null;
     }
 
     static void Samples()

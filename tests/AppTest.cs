@@ -28,10 +28,12 @@ public abstract class AppTest : IDisposable
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Screen.width = 1920;
         Screen.height = 1080;
+        Screen.fullScreen = true;
         Input.location = new LocationService();
         LanguageManager.Instance.ChangeLanguage("en");
         MNP.Showing = false;
         MNPopup.Open = null;
+        typeof(SA.Pattern.Singleton<AndroidCamera>).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         Scenes.RegisterAll();
     }
 
