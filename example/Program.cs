@@ -88,12 +88,12 @@ public static class Program
             return;
         }
         var all = Engine.All().SelectMany(g => g.GetComponents<Component>()).Where(c => type.IsInstanceOfType(c)).ToList();
-        var target2 = all.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
-        if (target2 == null) { Console.WriteLine("No " + script + " in this scene"); return; }
+        var instance = all.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
+        if (instance == null) { Console.WriteLine("No " + script + " in this scene"); return; }
         var m = type.GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
         var p = m.GetParameters();
         object[] callArgs = p.Length == 0 ? null : new[] { Convert.ChangeType(value, p[0].ParameterType, CultureInfo.InvariantCulture) };
-        try { m.Invoke(target2, callArgs); }
+        try { m.Invoke(instance, callArgs); }
         catch (TargetInvocationException e) { Engine.LogException(e); }
     }
 }

@@ -164,8 +164,12 @@ public static class Scenes
     static GameObject Pass()
     {
         var pass = GameObject.Find("pass");
-        if (pass == null) Add<passData>("pass").InteriorOrExterior = 1;
-        return GameObject.Find("pass") ?? pass;
+        if (pass == null)
+        {
+            pass = Obj("pass");
+            pass.AddComponent<passData>().InteriorOrExterior = 1;
+        }
+        return pass;
     }
 
     static void RomeCustomizer()

@@ -25,7 +25,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time;
-        public static float deltaTime { get { return Engine.Step; } }
     }
 
     public struct LocationInfo
@@ -169,7 +168,6 @@ namespace UnityEngine
     {
         public string lastPlayed;
         public bool Play(string clip) { lastPlayed = clip; return true; }
-        public bool IsPlaying(string clip) { return lastPlayed == clip; }
     }
 
     public class Texture : Object
@@ -190,7 +188,6 @@ namespace UnityEngine
 
     public class Sprite : Object { }
     public class Font : Object { }
-    public class Shader : Object { }
 
     public class Material : Object
     {

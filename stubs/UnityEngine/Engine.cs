@@ -41,9 +41,9 @@ namespace UnityEngine
         /// <summary>An asset such as a prefab: it is not part of the scene, and Instantiate makes scene objects of it.</summary>
         public static GameObject Asset(string name)
         {
-            var g = new GameObject(name) { isAsset = true };
-            return g;
+            return new GameObject(name) { isAsset = true };
         }
+
         public static void Register(string scene, Action builder) { builders[scene] = builder; }
 
         /// <summary>Destroys everything, forgets scenes and time: a new process for the next test.</summary>

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -145,7 +144,6 @@ namespace UnityEngine
 
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
         public Transform root { get { return _parent == null ? this : _parent.root; } }
-        public int childCount { get { return children.Count; } }
 
         public Vector3 position
         {
@@ -153,7 +151,6 @@ namespace UnityEngine
             set { localPosition = _parent == null ? value : value - _parent.position; }
         }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 world = position;
@@ -166,7 +163,6 @@ namespace UnityEngine
         }
 
         public Transform FindChild(string n) { return children.FirstOrDefault(c => c.name == n && !c.destroyed); }
-        public Transform Find(string n) { return FindChild(n); }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
