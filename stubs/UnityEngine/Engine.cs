@@ -110,7 +110,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours()
         {
-            return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled && !b.destroyed).ToList();
+            return Live().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled && !b.destroyed).ToList();
         }
 
         static void Guard(Action a)
@@ -219,14 +219,16 @@ namespace UnityEngine
                 var obj = destroyQueue[0];
                 destroyQueue.RemoveAt(0);
                 if (obj is GameObject g) DestroyNow(g);
-                else if (obj is Component c && !c.destroyed)
-                {
-                    if (c.awoken && c.gameObject.activeInHierarchy) Call(c, "OnDisable");
-                    Call(c, "OnDestroy");
-                    c.destroyed = true;
-                    routines.RemoveAll(r => r.owner == c);
-                }
+                else if (obj is Component c && !c.destroyed) DestroyComponent(c, c.gameObject.activeInHierarchy);
             }
+        }
+
+        static void DestroyComponent(Component c, bool active)
+        {
+            if (active && c.awoken) Call(c, "OnDisable");
+            if (c.awoken) Call(c, "OnDestroy");
+            c.destroyed = true;
+            routines.RemoveAll(r => r.owner == c);
         }
 
         static void DestroyNow(GameObject g)
@@ -234,13 +236,7 @@ namespace UnityEngine
             if (g.destroyed) return;
             foreach (Transform t in g.transform) DestroyNow(t.gameObject);
             bool active = g.activeInHierarchy;
-            foreach (var c in g.components.ToList())
-            {
-                if (active && c.awoken) Call(c, "OnDisable");
-                if (c.awoken) Call(c, "OnDestroy");
-                c.destroyed = true;
-            }
-            routines.RemoveAll(r => r.owner.gameObject == g);
+            foreach (var c in g.components.ToList()) DestroyComponent(c, active);
             g.transform.parent?.children.Remove(g.transform);
             g.destroyed = true;
             objects.Remove(g);
