@@ -120,6 +120,8 @@ public static class Scenes
         Add<Playscript2>("Playscript2");
         var p = Obj("play", active: false).AddComponent<play>();
         p.cam = GameObject.Find("Main Camera");
+        p.vieoTut = Obj("vieoTut", active: false);
+        p.btn = Obj("btn", active: false);
         Fill();
     }
 
@@ -135,8 +137,7 @@ public static class Scenes
 
         db.prefab = Engine.Asset("color item");
         db.prefab.AddComponent<RawImage>();
-        db.prefab.AddComponent<Button>();
-        db.prefab.AddComponent<AddColor>();
+        db.prefab.AddComponent<Button>().onClick.AddListener(db.prefab.AddComponent<AddColor>().addColorToColorManager);
         db.prefab.AddComponent<CheckColor>();
         Label("Color name", db.prefab);
         Label("Color Code", db.prefab);
@@ -151,12 +152,12 @@ public static class Scenes
         {
             var item = Obj("Texture Item", db.ColorMenusHolder);
             item.AddComponent<RawImage>().texture = new Texture2D(64, 64) { name = "texture " + i };
-            item.AddComponent<AddColor>();
+            item.AddComponent<Button>().onClick.AddListener(item.AddComponent<AddColor>().addTextureToColorManager);
             Label("Color name", item, i == 1 ? "Cherry Rouge" : "Thahabi");
             Label("Color Code", item, i == 1 ? "3338" : "10829");
         }
         var tab = Obj("TextureTab", db.TabsHolder);
-        tab.AddComponent<Button>();
+        tab.AddComponent<Button>().onClick.AddListener(db.TextureInt);
         tab.AddComponent<Image>();
         Label("tab Name", tab, "Textures");
     }
@@ -193,24 +194,10 @@ public static class Scenes
         manager.next = Obj("Next Menu", panel, active: false);
         manager.next.AddComponent<Animator>();
 
-        var plus = new Texture2D(64, 64) { name = "plus" };
-        var myColors = Obj("My Colors");
-        for (int i = 1; i <= 5; i++)
-        {
-            var slot = Obj("slot " + i, myColors);
-            slot.AddComponent<Animator>();
-            var raw = slot.AddComponent<RawImage>();
-            raw.texture = plus;
-            slot.AddComponent<mySingleColorScript>().plusTexture = plus;
-            Add<Image>("RawImage", slot);
-            Add<Image>("trash", slot);
-            Label("Color Name", slot);
-            Label("Color code", slot);
-        }
-
         var draw = Add<DrawLine>("DrawLine");
         draw.KeepAlive = Pass();
-        draw.myColors = (RectTransform)myColors.transform;
+        draw.myColors = MyColors();
+        Palette();
         draw.myPlane = Obj("Plane");
         draw.myPlane.AddComponent<LayerScript>();
         draw.myPlane.AddComponent<planeSize>().Canvas = ui.GetComponent<Canvas>();
@@ -229,14 +216,12 @@ public static class Scenes
         close.AddComponent<GUITexture>();
         close.AddComponent<CloseColorDialog>().paletteButton = palette.gameObject;
 
-        var mesh = Obj("MeshSettings");
-        mesh.transform.position = new Vector3(0, 640, 0);
-        mesh.AddComponent<MeshSettings>();
         Add<MeshManager>("MeshManager");
         var poly = Obj("polyObj");
         poly.transform.position = new Vector3(0, 640, 10);
         poly.AddComponent<BoxCollider>().size = new Vector3(400, 400, 1);
         poly.AddComponent<MeshRenderer>().material.color = new Color(0.8f, 0.5f, 0.3f);
+        var mesh = poly.AddComponent<MeshSettings>();
 
         Add<test>("test");
         var side = Obj("Side Menu", active: false);
@@ -262,7 +247,7 @@ public static class Scenes
         Label("Saved Color Name", save, "My colour");
         save.AddComponent<saveImageItem>();
         Fill();
-        mesh.GetComponent<MeshSettings>().myMesh = null;
+        mesh.myMesh = null;
     }
 
     static void Samples()
@@ -286,6 +271,45 @@ public static class Scenes
             manager.ColorsFinal.Add(card);
         }
 
+        manager.myColors = MyColors();
+        Palette();
+
+        Add<SamplesLocalization>("SamplesLocalization");
+        var image = Add<sampleImageManager>("sampleImageManager");
+        ((RectTransform)image.transform).sizeDelta = new Vector2(1000, 700);
+
+        foreach (var (set, surfaces) in new[] { ("Living Room", 1), ("Villa", 2) })
+        {
+            var g = Obj(set, tag: set == "Villa" ? "Exterior" : "Interior");
+            for (int i = 0; i < surfaces; i++) Add<SetMyColor>("Colorable", g).gameObject.AddComponent<RawImage>();
+        }
+        Fill();
+    }
+
+    /// <summary>The "My Colors" slots: the empty plus slot, bound to addColor, and its trash to removeColor.</summary>
+    static RectTransform MyColors()
+    {
+        var plus = new Texture2D(64, 64) { name = "plus" };
+        var myColors = Obj("My Colors");
+        for (int i = 1; i <= 5; i++)
+        {
+            var slot = Obj("slot " + i, myColors);
+            slot.AddComponent<Animator>();
+            slot.AddComponent<RawImage>().texture = plus;
+            var script = slot.AddComponent<mySingleColorScript>();
+            script.plusTexture = plus;
+            slot.AddComponent<Button>().onClick.AddListener(script.addColor);
+            Add<Image>("RawImage", slot);
+            Add<Image>("trash", slot).gameObject.AddComponent<Button>().onClick.AddListener(script.removeColor);
+            Label("Color Name", slot);
+            Label("Color code", slot);
+        }
+        return (RectTransform)myColors.transform;
+    }
+
+    /// <summary>The ready-made palette: ColorsType and its 14 swatches under "colors", palette swatches like the My Colors slots.</summary>
+    static void Palette()
+    {
         var swatches = Obj("ColorsType");
         var colors = Obj("colors", swatches);
         var type = swatches.AddComponent<ColorsType>();
@@ -293,33 +317,14 @@ public static class Scenes
         for (int i = 1; i <= 14; i++)
         {
             var s = Add<RawImage>("swatch " + i, colors).gameObject;
+            s.AddComponent<Animator>();
+            s.AddComponent<Button>().onClick.AddListener(s.AddComponent<mySingleColorScript>().addColor);
             Label("Color Name", s);
             Label("Color code", s);
             type.myColorsList.Add(s);
         }
         type.Texture2 = new Texture2D(64, 64) { name = "Cherry Rouge texture" };
         type.Texture3 = new Texture2D(64, 64) { name = "Thahabi texture" };
-
-        Add<SamplesLocalization>("SamplesLocalization");
-        var image = Add<sampleImageManager>("sampleImageManager");
-        ((RectTransform)image.transform).sizeDelta = new Vector2(1000, 700);
-
-        var room = Obj("Living Room", tag: "Interior");
-        Surface(room, "Rustic Terracotta", "2771", new Color(0.62f, 0.49f, 0.42f), null);
-        var villa = Obj("Villa", tag: "Exterior");
-        Surface(villa, "Sand", "1140", new Color(0.81f, 0.77f, 0.71f), null);
-        Surface(villa, "Thahabi", "10829", Color.white, type.Texture3);
-        Fill();
-    }
-
-    static void Surface(GameObject set, string name, string code, Color color, Texture texture)
-    {
-        var s = Add<SetMyColor>("Colorable", set);
-        s.ColorName = name;
-        s.ColorCode = code;
-        var raw = s.gameObject.AddComponent<RawImage>();
-        raw.color = color;
-        raw.texture = texture;
     }
 
     static void Download()
@@ -339,7 +344,11 @@ public static class Scenes
         MainCamera();
         var map = Obj("MyMarkersEvents");
         map.AddComponent<OnlineMaps>();
-        map.AddComponent<MyMarkersEvents>().dbManager = Db(map);
+        var events = map.AddComponent<MyMarkersEvents>();
+        events.dbManager = Db(map);
+        events.GotherePanel = Obj("GotherePanel", active: false);
+        events.MapsLoc = Add<Button>("MapsLoc", events.GotherePanel);
+        events.GoogleMapsLoc = Add<Button>("GoogleMapsLoc", events.GotherePanel);
         Add<LocaliztionStore>("LocaliztionStore");
         Add<AdressesList>("AdressesList");
         Fill();

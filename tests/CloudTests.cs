@@ -108,19 +108,27 @@ public class CloudTests : AppTest
         public string link { get; set; }
     }
 
+    /// <summary>The person taps the swatch, here carrying a name of the test's own, then the surface.</summary>
+    static void Paint(string swatch, string colorName)
+    {
+        Obj(swatch).transform.FindChild("Color Name").GetComponent<Text>().text = colorName;
+        Program.Run("click \"" + swatch + "\"");
+        Program.Run("click Colorable");
+    }
+
     [Fact]
     public void SamplePicksAreSavedToTheCloudOnlyOnline()
     {
         string online = Guid.NewGuid().ToString(), offline = Guid.NewGuid().ToString();
         Engine.Start("samples");
         Engine.Run(0.6f);
-        Find<SetMyColor>().ColorName = online;
+        Paint("swatch 1", online);
         Find<sampleManager>().MyGetScreenshot();
         Engine.Run(0.2f);
         RunUntil(() => Analysed(online) == 1);
 
         Application.internetReachability = NetworkReachability.NotReachable;
-        Find<SetMyColor>().ColorName = offline;
+        Paint("swatch 1", offline);
         Find<sampleManager>().MyGetScreenshot2();
         Engine.FrameDelayMs = 10;
         Engine.Run(1);
@@ -142,10 +150,11 @@ public class CloudTests : AppTest
         Assert.Equal("URL opened: http://maps.google.com/maps?saddr=&daddr=25.21,55.25&directionsmode=driving", log.Last());
 
         Application.platform = RuntimePlatform.IPhonePlayer;
-        Program.Run("marker 0");
         var events = Find<MyMarkersEvents>();
+        Assert.False(events.GotherePanel.activeSelf);
+        Program.Run("marker 0");
         Assert.True(events.GotherePanel.activeSelf);
-        events.MapsLoc.onClick.Invoke();
+        Program.Run("click MapsLoc");
         Assert.StartsWith("URL opened: http://maps.apple.com/?saddr=&daddr=", log.Last());
         Assert.False(events.GotherePanel.activeSelf);
     }

@@ -144,17 +144,21 @@ public class CoreTests : AppTest
         Engine.Frame();
         var slots = Obj("My Colors").Slots();
         var menu = Obj("Colors Menu from DB").GetComponent<Animator>();
-        slots[0].addColor();
+        Program.Run("click \"slot 1\"");
         Assert.Equal(1, menu.GetInteger("on"));
-        slots[1].addColor();
+        Program.Run("click \"slot 2\"");
         Assert.False(slots[0].expand);
         Assert.Equal("collaps", slots[0].GetComponent<Animator>().lastPlayed);
 
-        Find<ColorsManager>().SetInterior();
-        All("color item(Clone)")[0].GetComponent<AddColor>().addColorToColorManager();
+        Program.Run("call ColorsManager.SetInterior");
         Engine.Frame();
-        Assert.Equal("Pure White", slots[1].transform.FindChild("Color Name").GetComponent<Text>().text);
-        Assert.Equal("1001", slots[1].transform.FindChild("Color code").GetComponent<Text>().text);
+        Program.Run("click \"Tab(Clone)\" 2");
+        Engine.Frame();
+        Program.Run("click \"color item(Clone)\" 2");
+        Engine.Frame();
+        Assert.Equal("Chalk", slots[1].transform.FindChild("Color Name").GetComponent<Text>().text);
+        Assert.Equal("1004", slots[1].transform.FindChild("Color code").GetComponent<Text>().text);
+        Assert.Equal(new Color(232 / 255f, 230 / 255f, 224 / 255f, 2), slots[1].GetComponent<RawImage>().color);
         Assert.Equal("AddColor", slots[1].tag);
         Assert.Equal(Color.black, slots[1].transform.FindChild("Color code").GetComponent<Text>().color);
 
@@ -162,15 +166,17 @@ public class CoreTests : AppTest
         Engine.Frame();
         Assert.Equal(Color.white, slots[1].transform.FindChild("Color code").GetComponent<Text>().color);
 
-        DataBase.Instance.TextureInt();
-        var item = All("Texture Item")[1];
-        item.GetComponent<AddColor>().addTextureToColorManager();
-        Assert.Equal(item.GetComponent<RawImage>().texture, slots[1].GetComponent<RawImage>().texture);
+        Program.Run("click trash");
+        Engine.Frame();
+        Assert.Equal(slots[1].plusTexture, slots[1].GetComponent<RawImage>().mainTexture);
+        Assert.Equal(new[] { "RawImage" }, slots[1].transform.Cast<Transform>().Where(c => c.gameObject.activeSelf).Select(c => c.name));
+
+        Program.Run("click TextureTab");
+        Program.Run("click \"slot 2\"");
+        Program.Run("click \"Texture Item\" 2");
+        Assert.Equal(All("Texture Item")[1].GetComponent<RawImage>().texture, slots[1].GetComponent<RawImage>().texture);
         Assert.Equal(Color.white, slots[1].GetComponent<RawImage>().color);
         Assert.Equal("AddTexture", slots[1].tag);
-
-        slots[1].removeColor();
-        Assert.Equal(slots[1].plusTexture, slots[1].GetComponent<RawImage>().mainTexture);
     }
 
     [Fact]

@@ -46,15 +46,19 @@ public class DeviceTests : AppTest
     }
 
     [Fact]
-    public void PreviewKeepsThePassObjectIntoSamples()
+    public void ExteriorPaletteInThePreviewOpensTheExteriorSamples()
     {
         Engine.Start("RomeCustomizer");
         var pass = Obj("pass");
-        Find<DrawLine>().loadLevelSamples();
+        Run("call ColorsType.SetColorsTypeToExterior");
+        Run("call DrawLine.loadLevelSamples");
         Engine.Frame();
         Assert.Equal("samples", Application.loadedLevelName);
         Assert.Same(pass, GameObject.Find("pass"));
         Assert.Single(All("pass"));
+        Engine.Run(0.6f);
+        Assert.True(Obj("Villa").activeSelf);
+        Assert.False(Obj("Living Room").activeSelf);
     }
 
     [Fact]
@@ -152,11 +156,11 @@ public class DeviceTests : AppTest
         var wall = new GameObject("wall");
         wall.transform.position = new Vector3(0, 640, 5);
         wall.AddComponent<BoxCollider>().size = new Vector3(100, 100, 1);
-        Run("click MeshSettings");
+        Run("click polyObj");
         Assert.Null(Find<MeshSettings>().myMesh);
         Object.Destroy(wall);
         Engine.Frame();
-        Run("click MeshSettings");
+        Run("click polyObj");
         Assert.Equal(Obj("polyObj"), Find<MeshSettings>().myMesh);
         Assert.Equal(new Color(0.8f, 0.5f, 0.3f), Find<MeshSettings>().MeshColor);
     }
@@ -225,8 +229,9 @@ public class DeviceTests : AppTest
     public void TutorialVideoTurnsItselfOffAfter55Seconds()
     {
         Engine.Start("tutorial");
-        Run("call play.SetActive true");
         var p = Find<play>();
+        Assert.False(p.vieoTut.activeSelf || p.btn.activeSelf);
+        Run("call play.SetActive true");
         Assert.True(p.vieoTut.activeSelf && p.btn.activeSelf);
         Assert.False(p.cam.activeSelf);
         Engine.Run(54.9f);
@@ -249,12 +254,14 @@ public class DeviceTests : AppTest
         Assert.True(Obj("Living Room").activeSelf);
         Assert.False(Obj("Villa").activeSelf);
 
-        manager.MyGetScreenshot();
+        Run("click \"swatch 2\"");
+        Run("click Colorable");
+        Run("call sampleManager.MyGetScreenshot");
         Engine.Frame();
         var cards = manager.ColorsFinal;
-        Assert.Equal("Rustic Terracotta", cards[0].transform.FindChild("Color Name").GetComponent<Text>().text);
-        Assert.Equal("2771", cards[0].transform.FindChild("Color Code").GetComponent<Text>().text);
-        Assert.Equal(new Color(0.62f, 0.49f, 0.42f), cards[0].GetComponent<RawImage>().color);
+        Assert.Equal("Persian Khaki", cards[0].transform.FindChild("Color Name").GetComponent<Text>().text);
+        Assert.Equal("1623", cards[0].transform.FindChild("Color Code").GetComponent<Text>().text);
+        Assert.Equal((Color)new Color32(0xae, 0xa1, 0x91, 255), cards[0].GetComponent<RawImage>().color);
         Assert.False(cards[1].activeSelf);
         Assert.True(manager.drumColor.activeSelf && manager.FinalSave.activeSelf);
         Assert.False(manager.lady.activeSelf || Obj("Samples UI").activeSelf);
@@ -263,6 +270,24 @@ public class DeviceTests : AppTest
         Engine.Frame();
         Assert.True(cards[1].activeSelf && Obj("Samples UI").activeSelf);
         Assert.False(manager.FinalSave.activeSelf || MNP.Showing);
+    }
+
+    [Fact]
+    public void TexturePickShowsTheLadyAndThePlusSlotPaintsNothing()
+    {
+        Engine.Start("samples");
+        var manager = Find<sampleManager>();
+        Engine.Run(0.6f);
+        Run("click \"swatch 4\"");
+        Run("click Colorable");
+        Run("click \"slot 1\"");
+        Run("click Colorable");
+        Run("call sampleManager.MyGetScreenshot");
+        Engine.Frame();
+        Assert.Equal("Cherry Rouge", manager.ColorsFinal[0].transform.FindChild("Color Name").GetComponent<Text>().text);
+        Assert.Equal(Find<ColorsType>().Texture2, manager.ColorsFinal[0].GetComponent<RawImage>().texture);
+        Assert.True(manager.lady.activeSelf);
+        Assert.False(manager.drumColor.activeSelf);
     }
 
     [Fact]
@@ -277,16 +302,19 @@ public class DeviceTests : AppTest
         var manager = Find<sampleManager>();
         Engine.Run(0.6f);
         Assert.False(manager.IosDownload.activeSelf);
-        manager.MyGetScreenshot2();
+        Run("click \"swatch 2\"");
+        Run("click Colorable 1");
+        Run("click \"swatch 6\"");
+        Run("click Colorable 2");
+        Run("call sampleManager.MyGetScreenshot2");
         Engine.Frame();
-        Assert.Equal("Sand", manager.ColorsFinal[0].transform.FindChild("Color Name").GetComponent<Text>().text);
-        Assert.Equal("10829", manager.ColorsFinal[1].transform.FindChild("Color Code").GetComponent<Text>().text);
-        Assert.Equal(Find<ColorsType>().Texture3, manager.ColorsFinal[1].GetComponent<RawImage>().texture);
-        Assert.True(manager.lady.activeSelf && manager.drumColor.activeSelf && manager.ColorsFinal[1].activeSelf);
+        Assert.Equal("Deep Emerald", manager.ColorsFinal[0].transform.FindChild("Color Name").GetComponent<Text>().text);
+        Assert.Equal("2785", manager.ColorsFinal[1].transform.FindChild("Color Code").GetComponent<Text>().text);
+        Assert.True(manager.drumColor.activeSelf && manager.ColorsFinal[1].activeSelf);
+        Assert.False(manager.lady.activeSelf);
         Engine.Run(0.1f);
         Assert.True(Logged("Saved to gallery: image 1920x1080"));
         Assert.Equal("Message: : Saved to your gallery", log.Last());
-        Assert.Null(manager.ColorsFinal[1].GetComponent<RawImage>().texture);
     }
 
     [Fact]

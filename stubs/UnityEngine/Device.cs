@@ -156,8 +156,15 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public string lastPlayed;
-        public void SetBool(string name, bool value) { parameters[name] = value; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public void SetBool(string name, bool value) { Set(name, value); }
+        public void SetInteger(string name, int value) { Set(name, value); }
+        /// <summary>A change of a parameter starts an animation, which a person sees: it is printed.</summary>
+        void Set(string name, object value)
+        {
+            if (parameters.TryGetValue(name, out var old) && old.Equals(value)) return;
+            parameters[name] = value;
+            Engine.Print("Animation: " + gameObject.name + " " + name + " = " + value);
+        }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && (bool)v; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) ? (int)v : 0; }
         public void Play(string stateName) { lastPlayed = stateName; }

@@ -307,7 +307,7 @@ namespace UnityEngine
                 {
                     object v = f.GetValue(c);
                     if (v is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
-                    else if (v is Events.UnityEvent ev) f.SetValue(c, ev.Copy());
+                    else if (v is Events.UnityEvent ev) f.SetValue(c, ev.Copy(map));
                     else if (v is Material m) f.SetValue(c, new Material { color = m.color });
                 }
         }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's UI components (UnityEngine.UI), events (UnityEngine.Events), scene loading (UnityEngine.SceneManagement) and UnityEngine.EventSystems: plain state, no drawing.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Events
 {
@@ -11,11 +12,11 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
-        /// <summary>The copy an instantiated clone gets: its own list.</summary>
-        internal UnityEvent Copy()
+        /// <summary>The copy an instantiated clone gets: its own list, a listener bound to an object inside the clone bound to its copy.</summary>
+        internal UnityEvent Copy(Dictionary<Object, Object> map)
         {
             var e = (UnityEvent)MemberwiseClone();
-            e.listeners = new List<UnityAction>(listeners);
+            e.listeners = listeners.Select(l => l.Target is Object o && map.TryGetValue(o, out var to) ? (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), to, l.Method) : l).ToList();
             return e;
         }
     }
