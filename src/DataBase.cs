@@ -137,7 +137,11 @@ public class DataBase : MonoBehaviour
 					myTab.transform.FindChild ("tab Name").gameObject.GetComponent < UnityEngine.UI.Text > ().color = Color.black;
 				});
 			}
-			// Tiles shown before this call are not removed here.
+			foreach (Transform child in ColorMenusHolder.transform) {
+				if (child.name == "color item(Clone)") {
+					Destroy (child.gameObject);
+				}
+			}
 			InitGetColorsFromCategory (CatType);  
 		}
 		catch (Exception e) {

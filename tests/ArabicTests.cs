@@ -78,6 +78,7 @@ public class ArabicTests : AppTest
     {
         Assert.Equal("\uFE96\uFEF4\uFE91", RTL.Convert("بيت"));
         Assert.Equal("\uFEAD\uFE8D\uFEA9", RTL.Convert("دار"));
+        Assert.Equal("\uFE80\uFEF2\uFEB7", RTL.Convert("شيء"));
         Assert.Equal("\uFE96\uFEF4\uFE91", RTL.Convert("بَيت", RTL.NumberFormat.VisuallyCorrect, false));
     }
 

@@ -84,7 +84,7 @@ public class CoreTests : AppTest
         manager.SetExterior();
         Engine.Frame();
         Assert.Equal(new[] { "Stone" }, Texts("tab Name"));
-        Assert.Contains("Granite", Texts("Color name"));
+        Assert.Equal(new[] { "Granite" }, Texts("Color name"));
         Assert.Equal(0, PlayerPrefs.GetInt("setDrumInt"));
 
         DataBase.Instance.TextureInt();

@@ -141,6 +141,7 @@ public class DeviceTests : AppTest
         Run("click CloseColorDialog");
         var close = Obj("CloseColorDialog").GetComponent<GUITexture>();
         Assert.False(close.enabled);
+        Run("click CloseColorDialog");
         Engine.Run(0.35f);
         Assert.True(Obj("Modal Background").activeSelf);
         Engine.Run(0.1f);

@@ -24,13 +24,19 @@ public class OnlineMaps : MonoBehaviour
 {
     public static OnlineMaps instance;
     Vector2 _position;
-    public int type;
+    int _type;
     public OnlineMapsMarker[] markers = new OnlineMapsMarker[0];
 
     public Vector2 position
     {
         get { return _position; }
         set { _position = value; Engine.Print(string.Format(CultureInfo.InvariantCulture, "Map moved to {0},{1}", value.y, value.x)); }
+    }
+
+    public int type
+    {
+        get { return _type; }
+        set { _type = value; Engine.Print("Map type: " + value); }
     }
 
     void Awake() { instance = this; }

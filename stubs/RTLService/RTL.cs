@@ -72,8 +72,9 @@ namespace RTLService
                 char c = chars[i];
                 if (!forms.TryGetValue(c, out char[] f)) { result.Append(c); continue; }
                 char prev = Neighbour(chars, i, -1), next = Neighbour(chars, i, 1);
-                bool joinsPrev = prev == Tatweel || (forms.TryGetValue(prev, out char[] pf) && pf.Length == 4);
-                bool joinsNext = f.Length == 4 && (next == Tatweel || forms.ContainsKey(next));
+                // A one-form letter (hamza) takes its only form and joins neither neighbour.
+                bool joinsPrev = f.Length > 1 && (prev == Tatweel || (forms.TryGetValue(prev, out char[] pf) && pf.Length == 4));
+                bool joinsNext = f.Length == 4 && (next == Tatweel || (forms.TryGetValue(next, out char[] nf) && nf.Length > 1));
                 result.Append(joinsPrev && joinsNext ? f[3] : joinsPrev ? f[1] : joinsNext ? f[2] : f[0]);
             }
             return result.ToString();

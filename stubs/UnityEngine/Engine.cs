@@ -99,10 +99,11 @@ namespace UnityEngine
         /// <summary>Runs an action on the next frame (for stand-ins whose answers come later).</summary>
         public static void Later(Action a) { later.Add(a); }
 
-        /// <summary>A mouse click on an object: its Button's onClick and its scripts' OnMouseDown.</summary>
+        /// <summary>A mouse click on an object: its Button's onClick and its scripts' OnMouseDown (not while its GUITexture is disabled).</summary>
         public static void Click(GameObject go)
         {
             go.GetComponent<UI.Button>()?.onClick.Invoke();
+            if (go.GetComponent<GUITexture>()?.enabled == false) { Print(go.name + " is disabled: the click does not reach it"); return; }
             foreach (var c in go.components.OfType<MonoBehaviour>().ToList()) Call(c, "OnMouseDown");
         }
 

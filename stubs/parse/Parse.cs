@@ -1,4 +1,4 @@
-// Replacement for the Parse SDK (not served on NuGet): a small client of the Parse REST API. Server and application id come from PARSE_SERVER_URL and PARSE_APP_ID (defaults: the local cloud that start.sh runs).
+// Replacement for the Parse SDK (not served on NuGet): a small client of the Parse REST API; every request fails while the device is offline. Server and application id come from PARSE_SERVER_URL and PARSE_APP_ID (defaults: the local cloud that start.sh runs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,8 +14,10 @@ namespace Parse
         static readonly HttpClient http = new HttpClient();
         static string Url { get { return (Environment.GetEnvironmentVariable("PARSE_SERVER_URL") ?? "http://localhost:1337/parse").TrimEnd('/'); } }
 
+        /// <summary>While the device is offline every request fails, as on a device without a network.</summary>
         internal static async Task<JsonElement> Send(HttpMethod method, string path, object body)
         {
+            if (UnityEngine.Application.internetReachability == UnityEngine.NetworkReachability.NotReachable) throw new HttpRequestException("No network connection");
             var request = new HttpRequestMessage(method, Url + "/" + path);
             request.Headers.Add("X-Parse-Application-Id", Environment.GetEnvironmentVariable("PARSE_APP_ID") ?? "valdalor");
             if (body != null) request.Content = new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json");
