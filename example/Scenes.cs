@@ -293,16 +293,11 @@ public static class Scenes
         var myColors = Obj("My Colors");
         for (int i = 1; i <= 5; i++)
         {
-            var slot = Obj("slot " + i, myColors);
-            slot.AddComponent<Animator>();
-            slot.AddComponent<RawImage>().texture = plus;
-            var script = slot.AddComponent<mySingleColorScript>();
-            script.plusTexture = plus;
-            slot.AddComponent<Button>().onClick.AddListener(script.addColor);
-            Add<Image>("RawImage", slot);
-            Add<Image>("trash", slot).gameObject.AddComponent<Button>().onClick.AddListener(script.removeColor);
-            Label("Color Name", slot);
-            Label("Color code", slot);
+            var slot = Swatch("slot " + i, myColors);
+            slot.GetComponent<RawImage>().texture = plus;
+            slot.plusTexture = plus;
+            Add<Image>("RawImage", slot.gameObject);
+            Add<Image>("trash", slot.gameObject).gameObject.AddComponent<Button>().onClick.AddListener(slot.removeColor);
         }
         return (RectTransform)myColors.transform;
     }
@@ -314,17 +309,21 @@ public static class Scenes
         var colors = Obj("colors", swatches);
         var type = swatches.AddComponent<ColorsType>();
         type.myColorsList = new List<GameObject>();
-        for (int i = 1; i <= 14; i++)
-        {
-            var s = Add<RawImage>("swatch " + i, colors).gameObject;
-            s.AddComponent<Animator>();
-            s.AddComponent<Button>().onClick.AddListener(s.AddComponent<mySingleColorScript>().addColor);
-            Label("Color Name", s);
-            Label("Color code", s);
-            type.myColorsList.Add(s);
-        }
+        for (int i = 1; i <= 14; i++) type.myColorsList.Add(Swatch("swatch " + i, colors).gameObject);
         type.Texture2 = new Texture2D(64, 64) { name = "Cherry Rouge texture" };
         type.Texture3 = new Texture2D(64, 64) { name = "Thahabi texture" };
+    }
+
+    /// <summary>A palette swatch: its colour, the "Color Name" and "Color code" labels, and a button → addColor.</summary>
+    static mySingleColorScript Swatch(string name, GameObject parent)
+    {
+        var s = Add<RawImage>(name, parent).gameObject;
+        s.AddComponent<Animator>();
+        var script = s.AddComponent<mySingleColorScript>();
+        s.AddComponent<Button>().onClick.AddListener(script.addColor);
+        Label("Color Name", s);
+        Label("Color code", s);
+        return script;
     }
 
     static void Download()
