@@ -21,6 +21,7 @@ public class AddColor : MonoBehaviour {
 		// A white tint leaves the copied texture in its own colours.
 		mySingleColorScript.Instance.gameObject.GetComponent<RawImage>().color = Color.white;
 		mySingleColorScript.Instance.gameObject.transform.FindChild ("Color Name").gameObject.GetComponent<Text> ().text = transform.FindChild ("Color name").gameObject.GetComponent<Text> ().text;
+		mySingleColorScript.Instance.gameObject.transform.FindChild ("Color code").gameObject.GetComponent<Text> ().text = transform.FindChild ("Color Code").gameObject.GetComponent<Text> ().text;
 		mySingleColorScript.Instance.gameObject.tag = "AddTexture";
 	}
 }

@@ -141,6 +141,9 @@ public class DataBase : MonoBehaviour
 				if (child.name == "color item(Clone)") {
 					Destroy (child.gameObject);
 				}
+				if (child.name == "Texture Item") {
+					child.gameObject.SetActive (false);
+				}
 			}
 			InitGetColorsFromCategory (CatType);  
 		}

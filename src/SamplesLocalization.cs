@@ -56,6 +56,7 @@ public class SamplesLocalization : MonoBehaviour
                     cancel = SmartLocalization.LanguageManager.Instance.GetTextValue("cancel");
                     Back.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("Back"), RTL.NumberFormat.Eastern);
                     HomeLink.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("HomeLink"), RTL.NumberFormat.Eastern);
+                    ok.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("ok"), RTL.NumberFormat.Eastern);
 
                     ColorAdviser.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("colorAdvisor"), RTL.NumberFormat.Eastern);
                     Download.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("Download"), RTL.NumberFormat.Eastern);
@@ -92,6 +93,7 @@ public class SamplesLocalization : MonoBehaviour
                 cancel = SmartLocalization.LanguageManager.Instance.GetTextValue("cancel");
                 Back.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("Back"), RTL.NumberFormat.Eastern);
                 HomeLink.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("HomeLink"), RTL.NumberFormat.Eastern);
+                ok.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("ok"), RTL.NumberFormat.Eastern);
 
 
                 ColorAdviser.text = RTL.Convert(SmartLocalization.LanguageManager.Instance.GetTextValue("colorAdvisor"), RTL.NumberFormat.Eastern);

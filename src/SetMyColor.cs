@@ -10,11 +10,15 @@ public class SetMyColor : MonoBehaviour
     public string ColorCode;
 
     /// <summary>
-    /// Paints the surface with the swatch last chosen; an untagged swatch (the empty plus slot) changes nothing.
+    /// Paints the surface with the swatch last chosen; the empty add slot (a white swatch showing its
+    /// plusTexture, fresh or emptied with its trash) and an untagged swatch change nothing.
     /// </summary>
     void OnMouseDown()
     {
         GameObject swatch = mySingleColorScript.Instance.gameObject;
+        if (swatch.GetComponent<RawImage>().color == Color.white && swatch.GetComponent<RawImage>().mainTexture == mySingleColorScript.Instance.plusTexture) {
+            return;
+        }
         if (swatch.tag == "AddColor") {
             GetComponent<RawImage>().color = swatch.GetComponent<RawImage>().color;
         } else if (swatch.tag == "AddTexture") {

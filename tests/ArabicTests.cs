@@ -34,6 +34,7 @@ public class ArabicTests : AppTest
         var samples = Find<SamplesLocalization>();
         Assert.Equal(RTL.Convert(ar["MyColors"], RTL.NumberFormat.Eastern), samples.MyColors.text);
         Assert.Equal(40, samples.MyColors.fontSize);
+        Assert.Equal(RTL.Convert(ar["ok"], RTL.NumberFormat.Eastern), samples.ok.text);
 
         Engine.Start("RomeCustomizer");
         var advisor = Find<ColorAdvisorLocalization>();

@@ -91,6 +91,10 @@ public class CoreTests : AppTest
         Engine.Frame();
         Assert.Empty(All("color item(Clone)"));
         Assert.Equal(2, All("Texture Item").Count);
+        manager.SetInterior();
+        Engine.Frame();
+        Assert.Empty(All("Texture Item"));
+        Assert.Equal(new[] { "Pure White" }, Texts("Color name"));
     }
 
     [Fact]
@@ -177,6 +181,7 @@ public class CoreTests : AppTest
         Assert.Equal(All("Texture Item")[1].GetComponent<RawImage>().texture, slots[1].GetComponent<RawImage>().texture);
         Assert.Equal(Color.white, slots[1].GetComponent<RawImage>().color);
         Assert.Equal("AddTexture", slots[1].tag);
+        Assert.Equal("10829", slots[1].transform.FindChild("Color code").GetComponent<Text>().text);
     }
 
     [Fact]

@@ -276,11 +276,17 @@ public class DeviceTests : AppTest
     [Fact]
     public void TexturePickShowsTheLadyAndThePlusSlotPaintsNothing()
     {
+        SeedLocal();
         Engine.Start("samples");
         var manager = Find<sampleManager>();
         Engine.Run(0.6f);
         Run("click \"swatch 4\"");
         Run("click Colorable");
+        Run("click \"slot 1\"");
+        Run("click Colorable");
+        // A slot emptied with its trash is the plus slot again, though still tagged AddColor.
+        Run("click \"color item(Clone)\"");
+        Run("click trash");
         Run("click \"slot 1\"");
         Run("click Colorable");
         Run("call sampleManager.MyGetScreenshot");
