@@ -38,14 +38,15 @@ public class AdressesList : MonoBehaviour {
 
 	public void OnGUaaI(string s)
 	{
-		var lastString = s;
+		var lastString = myText;
+		myText = s;
 
 		if(!string.IsNullOrEmpty(s) && s.Length > lastString.Length)
 		{
 			List<string> results = words.FindAll(w=>w.StartsWith(s));
 			if(results.Count > 0)
 			{
-				s = results[0];
+				myText = results[0];
 				textAutocomplete.text = results[0];
 				print(results.Count);
 			}

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Linq;
+using System.Globalization;
 using SimpleSQL;
 using SmartLocalization;
 using RTLService;
@@ -100,8 +101,11 @@ public class MyMarkersEvents : MonoBehaviour
 		Input.location.Start();
 		api = OnlineMaps.instance;
 		
-		// Location is read right after Start, before the service has had time to run, so lastData
-		// may still hold old or zero coordinates.
+		// lastData holds a fix only once the service has left Initializing.
+		while (Input.location.status == LocationServiceStatus.Initializing)
+		{
+			yield return null;
+		}
 		ParseGeoPoint point = new ParseGeoPoint(Input.location.lastData.latitude, Input.location.lastData.longitude);
 		// Create a query for places that are near the user's current location.
 		ParseQuery<ParseObject> historyQuery = ParseObject.GetQuery("StoreLocatore");
@@ -288,7 +292,6 @@ void OnEnable()
 			x++;
 
 		}
-		foreach (OnlineMapsMarker marker in api.markers) marker.OnClick += OnMarkerClick;
 	}
 
 	void CheckLocationServices()
@@ -389,14 +392,14 @@ void OnEnable()
             {
                 // marker.position.y is latitude and .x is longitude, because markers are created
                 // as (lon, lat).
-                Application.OpenURL("http://maps.apple.com/?saddr=&daddr=" + marker.position.y + "," + marker.position.x + "");
+                Application.OpenURL("http://maps.apple.com/?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) + "");
                 GotherePanel.SetActive(false);
             });
 
             GoogleMapsLoc.onClick.AddListener(delegate
             {
 
-                Application.OpenURL("comgooglemaps://?saddr=&daddr=" + marker.position.y + "," + marker.position.x +
+                Application.OpenURL("comgooglemaps://?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) +
                                    "&directionsmode=driving");
                 GotherePanel.SetActive(false);
            });
@@ -405,18 +408,19 @@ void OnEnable()
         }
         else
         {
-            Application.OpenURL("http://maps.google.com/maps?saddr=&daddr=" + marker.position.y + "," + marker.position.x + "&directionsmode=driving");
+            Application.OpenURL("http://maps.google.com/maps?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) + "&directionsmode=driving");
 		}
 	}
 
     /// <summary>
-    /// Returns defaultValue on null, empty or unparsable text; parsing uses the current culture.
+    /// Returns defaultValue on null, empty or unparsable text; the cloud's dot-decimal text is parsed
+    /// the same on every device culture.
     /// </summary>
     float GetFloat(string stringValue, float defaultValue)
 	{
 		float returnValue = defaultValue;
 		float k1;
-		if (float.TryParse(stringValue, out k1)) returnValue = k1;
+		if (float.TryParse(stringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out k1)) returnValue = k1;
 		return returnValue;
 	}
 	///for dropDown menu in navigation bar

@@ -383,9 +383,14 @@ public class sampleManager : MonoBehaviour
         }
         lady.SetActive(false);
         drumColor.SetActive(false);
-        // One pick fills only the first card and hides the second; any other count fills both, and
-        // fewer than one throws on ColorsItems[0].
-        if (ColorsItems.Count == 1)
+        // No surface showing yet (the sample set appears half a second after Start) hides both
+        // cards; one pick fills only the first card and hides the second; any other count fills both.
+        if (ColorsItems.Count == 0)
+        {
+            ColorsFinal[0].SetActive(false);
+            ColorsFinal[1].SetActive(false);
+        }
+        else if (ColorsItems.Count == 1)
         {
             ColorsFinal[0].transform.FindChild("Color Name").gameObject.GetComponent<Text>().text = ColorsItems[0].GetComponent<SetMyColor>().ColorName;
             ColorsFinal[0].transform.FindChild("Color Code").gameObject.GetComponent<Text>().text = ColorsItems[0].GetComponent<SetMyColor>().ColorCode;
@@ -465,14 +470,17 @@ public class sampleManager : MonoBehaviour
         // ReadPixels must run after end of frame, otherwise it reads an incomplete back buffer.
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();
+        Destroy(imageSrc.GetComponent<RawImage>().texture);
         imageSrc.GetComponent<RawImage>().texture = tex;
         string Title = "My Valdalor";
         string Message = "Look what I did with valdalor app you can do it too";
         UM_ShareUtility.ShareMedia(Title, Message, tex);
 
         yield return new WaitForEndOfFrame();
-        // Only the first hidden UI object is restored; the rest of uiToHide stays hidden.
-        uiToHide[0].SetActive(true);
+        foreach (var myUiStuff in uiToHide)
+        {
+            myUiStuff.SetActive(true);
+        }
 
         FinalSave.SetActive(false);
         // Clears the copied textures so the next capture doesn't show stale images from
@@ -506,7 +514,12 @@ public class sampleManager : MonoBehaviour
         }
         lady.SetActive(false);
         drumColor.SetActive(false);
-        if (ColorsItems.Count == 1)
+        if (ColorsItems.Count == 0)
+        {
+            ColorsFinal[0].SetActive(false);
+            ColorsFinal[1].SetActive(false);
+        }
+        else if (ColorsItems.Count == 1)
         {
             ColorsFinal[0].transform.FindChild("Color Name").gameObject.GetComponent<Text>().text = ColorsItems[0].GetComponent<SetMyColor>().ColorName;
             ColorsFinal[0].transform.FindChild("Color Code").gameObject.GetComponent<Text>().text = ColorsItems[0].GetComponent<SetMyColor>().ColorCode;
@@ -578,12 +591,16 @@ public class sampleManager : MonoBehaviour
         Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
         tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         tex.Apply();
+        Destroy(imageSrc.GetComponent<RawImage>().texture);
         imageSrc.GetComponent<RawImage>().texture = tex;
         // The gallery save is called here, before this coroutine's cleanup frame runs.
         SA.Pattern.Singleton<UM_Camera>.instance.SaveImageToGalalry(tex);
 
         yield return new WaitForEndOfFrame();
-        uiToHide[0].SetActive(true);
+        foreach (var myUiStuff in uiToHide)
+        {
+            myUiStuff.SetActive(true);
+        }
 
         FinalSave.SetActive(false);
         ColorsFinal[0].GetComponent<RawImage>().texture = null;

@@ -18,6 +18,9 @@ public class splash : MonoBehaviour {
 
 
     public SimpleSQLManager dbManager;
+    // The cloud version being downloaded, stored once all three downloads have succeeded.
+    int newVersion;
+    int downloadsLeft;
     // Use this for initialization
 
     void Awake() {
@@ -41,7 +44,8 @@ public class splash : MonoBehaviour {
 
     /// <summary>
     /// Downloads all data again when a cloud appDbVersion row's Version differs from the one saved
-    /// in PlayerPrefs.
+    /// in PlayerPrefs; a failed or interrupted download leaves the old one saved, so the next start
+    /// downloads again.
     /// </summary>
     IEnumerator CheckDatabaseVersion() {
 
@@ -62,8 +66,8 @@ public class splash : MonoBehaviour {
             // ClospopUp stores 0 when no key exists, so a first run with a cloud Version of 0
             // downloads nothing.
             if (PlayerPrefs.GetInt("Version") != Version) {
+                newVersion = Version;
                 GetAllDataFromCloud();
-                PlayerPrefs.SetInt("Version", Version);
             }
         }
 
@@ -77,7 +81,7 @@ public class splash : MonoBehaviour {
 
     /// <summary>
     /// Tables are dropped and recreated first so each download fills an empty table. The three
-    /// coroutines then run at the same time, one per table.
+    /// coroutines then run at the same time, one per table, and the last to succeed saves the version.
     /// </summary>
     void GetAllDataFromCloud() {
 
@@ -87,6 +91,7 @@ public class splash : MonoBehaviour {
         dbManager.CreateTable<ColorsCategories>();
         dbManager.CreateTable<ColorType>();
 
+        downloadsLeft = 3;
         StartCoroutine(ColorsDataFromCloud());
         StartCoroutine(CategoriesDataFromCloud());
         StartCoroutine(TypesDataFromCloud());
@@ -172,6 +177,9 @@ result.Get<string>("ColorName"),
 
 
         }
+        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
+            PlayerPrefs.SetInt("Version", newVersion);
+        }
         // Only the colours download hides the preloader. The category and type downloads never do.
         if (queryTask.IsCompleted) {
             MNP.HidePreloader();
@@ -211,6 +219,9 @@ result.Get<string>("ColorName"),
             DbAddNewColorCategory(CatID, CatName, CatType, CatOrder);
 
         }
+        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
+            PlayerPrefs.SetInt("Version", newVersion);
+        }
 
         if (queryTask.IsFaulted) {
             new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
@@ -242,6 +253,9 @@ result.Get<string>("ColorName"),
             string TypeName = result.Get<string>("TypeName");
             AddNewColorType(TypeID, TypeName);
 
+        }
+        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
+            PlayerPrefs.SetInt("Version", newVersion);
         }
 
         if (queryTask.IsFaulted) {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using SimpleSQL;
@@ -30,6 +31,7 @@ public abstract class AppTest : IDisposable
         Screen.height = 1080;
         Screen.fullScreen = true;
         Input.location = new LocationService();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         LanguageManager.Instance.ChangeLanguage("en");
         MNP.Showing = false;
         MNPopup.Open = null;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text.Json;
@@ -39,6 +40,14 @@ public class CloudTests : AppTest
     [Fact]
     public void StartupSyncFillsTheLocalCatalogueWhenTheVersionDiffers()
     {
+        // The app closed mid-download keeps the old version, so the next start downloads again.
+        Engine.Start("Home");
+        RunUntil(() => Logged("Preloader on: Updating"));
+        Engine.Reset();
+        Scenes.RegisterAll();
+        Assert.Equal(0, PlayerPrefs.GetInt("Version"));
+        log.Clear();
+
         Engine.Start("Home");
         Assert.True(Logged("Analytics tracking started") && Logged("Immersive mode on"));
         Engine.Frame();
@@ -138,6 +147,8 @@ public class CloudTests : AppTest
     [Fact]
     public void StoreLocatorMarksTheNearestStoresAndOpensDirections()
     {
+        // A device whose culture writes decimals with a comma; its location service starts here.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Input.location.device = new LocationInfo(25.2f, 55.27f);
         Engine.Start("StoreLocator");
         RunUntil(() => OnlineMaps.instance.markers.Length == 6);

@@ -249,7 +249,17 @@ public class DeviceTests : AppTest
         Application.platform = RuntimePlatform.IPhonePlayer;
         Engine.Start("samples");
         var manager = Find<sampleManager>();
-        Engine.Run(0.6f);
+        // A share before the room shows, with a second UI group to hide: no card, and all UI back.
+        manager.uiToHide.Add(Obj("Colors Menu from DB"));
+        Engine.Frame();
+        Run("call sampleManager.MyGetScreenshot");
+        Engine.Frame();
+        Assert.False(manager.ColorsFinal[0].activeSelf || manager.ColorsFinal[1].activeSelf || Obj("Colors Menu from DB").activeSelf);
+        Engine.Run(0.1f);
+        Assert.True(Obj("Samples UI").activeSelf && Obj("Colors Menu from DB").activeSelf);
+        Assert.False(MNP.Showing || manager.FinalSave.activeSelf);
+        log.Clear();
+        Engine.Run(0.5f);
         Assert.True(manager.IosDownload.activeSelf);
         Assert.False(manager.AndroidDownload.activeSelf);
         Assert.True(Obj("Living Room").activeSelf);
@@ -307,7 +317,14 @@ public class DeviceTests : AppTest
         Object.DontDestroyOnLoad(pass);
         Engine.Start("samples");
         var manager = Find<sampleManager>();
-        Engine.Run(0.6f);
+        manager.uiToHide.Add(Obj("Colors Menu from DB"));
+        Engine.Frame();
+        Run("call sampleManager.MyGetScreenshot2");
+        Engine.Run(0.1f);
+        Assert.True(Obj("Samples UI").activeSelf && Obj("Colors Menu from DB").activeSelf);
+        Assert.Equal("Message: : Saved to your gallery", log.Last());
+        log.Clear();
+        Engine.Run(0.5f);
         Assert.False(manager.IosDownload.activeSelf);
         Run("click \"swatch 2\"");
         Run("click Colorable 1");

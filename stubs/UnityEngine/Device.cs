@@ -39,7 +39,13 @@ namespace UnityEngine
         public LocationInfo device;
         public LocationServiceStatus status;
         public LocationInfo lastData { get { return status == LocationServiceStatus.Running ? device : default(LocationInfo); } }
-        public void Start() { status = LocationServiceStatus.Running; }
+        /// <summary>As on a device, the service is Initializing until its first fix (here the next frame).</summary>
+        public void Start()
+        {
+            if (status == LocationServiceStatus.Running) return;
+            status = LocationServiceStatus.Initializing;
+            Engine.Later(() => status = LocationServiceStatus.Running);
+        }
     }
 
     public static class Input
