@@ -378,6 +378,9 @@ void OnEnable()
     /// </summary>
     void OnMarkerClick(OnlineMapsMarkerBase marker)
     {
+        // marker.position.y is latitude and .x is longitude, because markers are created as
+        // (lon, lat); the URLs take dot decimals whatever the device culture.
+        string latLon = marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture);
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             GotherePanel.SetActive(true);
@@ -390,16 +393,14 @@ void OnEnable()
 
             MapsLoc.onClick.AddListener(delegate
             {
-                // marker.position.y is latitude and .x is longitude, because markers are created
-                // as (lon, lat).
-                Application.OpenURL("http://maps.apple.com/?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) + "");
+                Application.OpenURL("http://maps.apple.com/?saddr=&daddr=" + latLon + "");
                 GotherePanel.SetActive(false);
             });
 
             GoogleMapsLoc.onClick.AddListener(delegate
             {
 
-                Application.OpenURL("comgooglemaps://?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) +
+                Application.OpenURL("comgooglemaps://?saddr=&daddr=" + latLon +
                                    "&directionsmode=driving");
                 GotherePanel.SetActive(false);
            });
@@ -408,7 +409,7 @@ void OnEnable()
         }
         else
         {
-            Application.OpenURL("http://maps.google.com/maps?saddr=&daddr=" + marker.position.y.ToString(CultureInfo.InvariantCulture) + "," + marker.position.x.ToString(CultureInfo.InvariantCulture) + "&directionsmode=driving");
+            Application.OpenURL("http://maps.google.com/maps?saddr=&daddr=" + latLon + "&directionsmode=driving");
 		}
 	}
 
