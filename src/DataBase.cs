@@ -42,14 +42,14 @@ public class DataBase : MonoBehaviour
 		
 		// FindObjectsOfType returns only active objects. "Texture Item" and "TextureTab" objects
 		// must therefore be active when Start runs to be recorded here before they are hidden.
-		foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
-			if (((GameObject)currentGameObject).name == "Texture Item") {
-				TextureItem.Add ((GameObject)currentGameObject);
-				((GameObject)currentGameObject).SetActive (false);
+		foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
+			if (currentGameObject.name == "Texture Item") {
+				TextureItem.Add (currentGameObject);
+				currentGameObject.SetActive (false);
 			}
-			if (((GameObject)currentGameObject).name == "TextureTab") {
-				TextureTab.Add ((GameObject)currentGameObject);
-				((GameObject)currentGameObject).SetActive (false);
+			if (currentGameObject.name == "TextureTab") {
+				TextureTab.Add (currentGameObject);
+				currentGameObject.SetActive (false);
 			}
 		}
 	}
@@ -60,9 +60,9 @@ public class DataBase : MonoBehaviour
 	/// </summary>
 	public void ClearColorsTabsInt ()
 	{
-		foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
-			if (((GameObject)currentGameObject).name == "Tab(Clone)") {
-				Destroy ((GameObject)currentGameObject);
+		foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
+			if (currentGameObject.name == "Tab(Clone)") {
+				Destroy (currentGameObject);
 			}
 		} 
 		
@@ -83,9 +83,9 @@ public class DataBase : MonoBehaviour
 			tx.SetActive (false);
 		}
 		
-		foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
-			if (((GameObject)currentGameObject).name == "Tab(Clone)") {
-				Destroy ((GameObject)currentGameObject);
+		foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
+			if (currentGameObject.name == "Tab(Clone)") {
+				Destroy (currentGameObject);
 			}
 		} 
 	}
@@ -161,7 +161,7 @@ public class DataBase : MonoBehaviour
 		_ColorsData = dbManager.Query<Colors> (query, catId);
 		
 		foreach (var item in _ColorsData) {
-			GameObject mycolor = Instantiate (prefab) as GameObject;
+			GameObject mycolor = Instantiate (prefab);
 			mycolor.transform.SetParent (ColorMenusHolder.transform, false);
 			mycolor.transform.FindChild ("Color name").gameObject.GetComponent < UnityEngine.UI.Text > ().text = item.ColorName;
 			mycolor.transform.FindChild ("Color Code").gameObject.GetComponent < UnityEngine.UI.Text > ().text = item.ColorCode;
@@ -182,7 +182,7 @@ public class DataBase : MonoBehaviour
 		}
 		
 		foreach (var item in _ColorsData) {
-			GameObject mycolor = Instantiate (prefab) as GameObject;
+			GameObject mycolor = Instantiate (prefab);
 			mycolor.transform.SetParent (ColorMenusHolder.transform, false);
 			mycolor.transform.FindChild ("Color name").gameObject.GetComponent < UnityEngine.UI.Text > ().text = item.ColorName;
 			mycolor.transform.FindChild ("Color Code").gameObject.GetComponent < UnityEngine.UI.Text > ().text = item.ColorCode;
@@ -199,9 +199,9 @@ public class DataBase : MonoBehaviour
 			tx.SetActive (true);
 		}
 		
-		foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
-			if (((GameObject)currentGameObject).name == "color item(Clone)") {
-				Destroy ((GameObject)currentGameObject);
+		foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject))) {
+			if (currentGameObject.name == "color item(Clone)") {
+				Destroy (currentGameObject);
 			}
 		}
 	}

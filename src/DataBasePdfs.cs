@@ -48,11 +48,11 @@ public class DataBasePdfs : MonoBehaviour
 
     public void ClearColorsTabsInt()
     {
-        foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject)))
+        foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject)))
         {
-            if (((GameObject)currentGameObject).name == "Tab(Clone)")
+            if (currentGameObject.name == "Tab(Clone)")
             {
-                Destroy((GameObject)currentGameObject);
+                Destroy(currentGameObject);
             }
         }
     }
@@ -68,11 +68,11 @@ public class DataBasePdfs : MonoBehaviour
             tx.SetActive(false);
         }
 
-        foreach (var currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject)))
+        foreach (GameObject currentGameObject in GameObject.FindObjectsOfType(typeof(GameObject)))
         {
-            if (((GameObject)currentGameObject).name == "Tab(Clone)")
+            if (currentGameObject.name == "Tab(Clone)")
             {
-                Destroy((GameObject)currentGameObject);
+                Destroy(currentGameObject);
             }
         }
     }
@@ -217,7 +217,7 @@ public class DataBasePdfs : MonoBehaviour
 
         foreach (var item in _ColorsData)
         {
-            GameObject mycolor = Instantiate(prefab) as GameObject;
+            GameObject mycolor = Instantiate(prefab);
             mycolor.transform.SetParent(ColorMenusHolder.transform, false);
             mycolor.transform.FindChild("Color name").gameObject.GetComponent<UnityEngine.UI.Text>().text = item.ColorName;
             mycolor.transform.FindChild("Color Code").gameObject.GetComponent<UnityEngine.UI.Text>().text = item.ColorCode;
@@ -247,7 +247,7 @@ public class DataBasePdfs : MonoBehaviour
 
         foreach (var item in _ColorsData)
         {
-            GameObject mycolor = Instantiate(prefab) as GameObject;
+            GameObject mycolor = Instantiate(prefab);
             mycolor.transform.SetParent(ColorMenusHolder.transform, false);
             mycolor.transform.FindChild("Color name").gameObject.GetComponent<UnityEngine.UI.Text>().text = item.ColorName;
             mycolor.transform.FindChild("Color Code").gameObject.GetComponent<UnityEngine.UI.Text>().text = item.ColorCode;
