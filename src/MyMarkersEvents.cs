@@ -155,7 +155,7 @@ public class MyMarkersEvents : MonoBehaviour
 		{
 
 
-			MobileNativeMessage mgs1 = new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"),LanguageManager.Instance.GetTextValue("FailedLoading"));
+			new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"),LanguageManager.Instance.GetTextValue("FailedLoading"));
 
 
 		}
@@ -203,7 +203,7 @@ void OnEnable()
 		api = GetComponent<OnlineMaps>();
 		Instance = this;
 
-				MobileNativeMessage Newmgs = new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"),LanguageManager.Instance.GetTextValue("NearestValdalorStores"));
+				new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"),LanguageManager.Instance.GetTextValue("NearestValdalorStores"));
 
 		SA.Pattern.Singleton<UM_NotificationController>.instance.CancelAllLocalNotifications();
 
@@ -299,7 +299,7 @@ void OnEnable()
 		if (Application.platform == RuntimePlatform.Android)
 			if ((Input.location.status == LocationServiceStatus.Running))
 			{
-				MobileNativeMessage mgs = new MobileNativeMessage(
+				new MobileNativeMessage(
 					LanguageManager.Instance.GetTextValue("Alert"), 
 					LanguageManager.Instance.GetTextValue("Pleaseenablelocation")
 					);
@@ -420,8 +420,8 @@ void OnEnable()
     float GetFloat(string stringValue, float defaultValue)
 	{
 		float returnValue = defaultValue;
-		float k1;
-		if (float.TryParse(stringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out k1)) returnValue = k1;
+		float parsedValue;
+		if (float.TryParse(stringValue, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedValue)) returnValue = parsedValue;
 		return returnValue;
 	}
 	///for dropDown menu in navigation bar

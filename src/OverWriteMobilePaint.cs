@@ -7,15 +7,13 @@ public class OverWriteMobilePaint : MobilePaint
     public void SetBrushSizeFromSlide(float slideNumber)
     {
         // The cast truncates toward zero, so a slider at 7.9 gives brush size 7.
-        int OurSlideNumber = (int)slideNumber;
-        SetBrushSize(OurSlideNumber);
+        SetBrushSize((int)slideNumber);
     }
 
     public void SetFloodfFillthresHold(float thresHold)
     {
         // Cast to byte; slider values should stay within 0–255, since values outside that range do
         // not clamp.
-        byte newFithresHold = (byte)thresHold;
-        paintThreshold = newFithresHold;
+        paintThreshold = (byte)thresHold;
     }
 }
