@@ -16,7 +16,7 @@ public class mybutton : MonoBehaviour
     public void Button()
     {
         // 222/255 is about 0.87 per channel, a light grey.
-        GetComponent<Image>().color = new Color(222.0f/255.0f, 222.0f/255.0f, 222.0f/255.0f); ;
+        GetComponent<Image>().color = new Color(222.0f/255.0f, 222.0f/255.0f, 222.0f/255.0f);
         transform.FindChild("Text").GetComponent<Text>().color = Color.black;
     }
 
