@@ -108,11 +108,11 @@ public class MyMarkersEvents : MonoBehaviour
 		}
 		ParseGeoPoint point = new ParseGeoPoint(Input.location.lastData.latitude, Input.location.lastData.longitude);
 		// Create a query for places that are near the user's current location.
-		ParseQuery<ParseObject> historyQuery = ParseObject.GetQuery("StoreLocatore");
+		ParseQuery<ParseObject> cloudQuery = ParseObject.GetQuery("StoreLocatore");
 		     // Interested in locations near user.
-	                               historyQuery = historyQuery.WhereNear("location", point)       // Limit what could be a lot of points.
+	                               cloudQuery = cloudQuery.WhereNear("location", point)       // Limit what could be a lot of points.
 		                              .Limit(6);
-		var queryTask = historyQuery.FindAsync();
+		var queryTask = cloudQuery.FindAsync();
 		// Polls the task once per frame so the main thread keeps rendering while Parse works.
 		while (!queryTask.IsCompleted)
 		{

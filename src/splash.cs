@@ -49,9 +49,9 @@ public class splash : MonoBehaviour {
     /// </summary>
     IEnumerator CheckDatabaseVersion() {
 
-        var historyQuery = new ParseQuery<ParseObject>("appDbVersion");
+        var cloudQuery = new ParseQuery<ParseObject>("appDbVersion");
 
-        var queryTask = historyQuery.FindAsync();
+        var queryTask = cloudQuery.FindAsync();
 
         // Checks the task once per frame, so the main thread keeps rendering while the query runs.
         while (!queryTask.IsCompleted) {
@@ -150,13 +150,13 @@ public class splash : MonoBehaviour {
 
 
         // Fetches at most 650 colour rows in this query.
-        var historyQuery = new ParseQuery<ParseObject>("Colors")
+        var cloudQuery = new ParseQuery<ParseObject>("Colors")
 
             .Limit(650);
 
 
         // Initiate the query
-        var queryTask = historyQuery.FindAsync();
+        var queryTask = cloudQuery.FindAsync();
 
         // Wait until the task is completed
         while (!queryTask.IsCompleted)
@@ -201,9 +201,9 @@ result.Get<string>("ColorName"),
 
     IEnumerator CategoriesDataFromCloud() {
 
-        var historyQuery = new ParseQuery<ParseObject>("ColorsCategories");
+        var cloudQuery = new ParseQuery<ParseObject>("ColorsCategories");
 
-        var queryTask = historyQuery.FindAsync();
+        var queryTask = cloudQuery.FindAsync();
 
         while (!queryTask.IsCompleted) {
             yield return null;
@@ -239,9 +239,9 @@ result.Get<string>("ColorName"),
 
     IEnumerator TypesDataFromCloud() {
 
-        var historyQuery = new ParseQuery<ParseObject>("ColorType");
+        var cloudQuery = new ParseQuery<ParseObject>("ColorType");
 
-        var queryTask = historyQuery.FindAsync();
+        var queryTask = cloudQuery.FindAsync();
 
         while (!queryTask.IsCompleted) {
             yield return null;
