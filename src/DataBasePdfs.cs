@@ -43,7 +43,7 @@ public class DataBasePdfs : MonoBehaviour
         _TypeData = new List<ColorType>();
         _StoresLocator = new List<StoreLocator>();
         _ColorsByCat = new List<ColorByCat>();
-        StartCoroutine(ColorsDataFromCloud());
+        StartCoroutine(PdfsDataFromCloud());
     }
 
     public void ClearColorsTabsInt()
@@ -87,10 +87,10 @@ public class DataBasePdfs : MonoBehaviour
     /// loop run on Unity's main thread. Every run appends rows and nothing here removes earlier
     /// ones.
     /// </summary>
-    IEnumerator ColorsDataFromCloud()
+    IEnumerator PdfsDataFromCloud()
     {
-        ParseQuery<ParseObject> historyQuery = new ParseQuery<ParseObject>("Pdfs");
-        Task<IEnumerable<ParseObject>> queryTask = historyQuery.FindAsync();
+        ParseQuery<ParseObject> cloudQuery = new ParseQuery<ParseObject>("Pdfs");
+        Task<IEnumerable<ParseObject>> queryTask = cloudQuery.FindAsync();
 
         while (!queryTask.IsCompleted)
         {
