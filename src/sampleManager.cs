@@ -628,13 +628,13 @@ public class sampleManager : MonoBehaviour
     {
         if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork || Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork)
         {
-            ParseObject gameScore = new ParseObject("ColorsAnalysis");
-            gameScore["ColorCode"] = ColorCode;
-            gameScore["ColorName"] = ColorName;
+            ParseObject colorsAnalysis = new ParseObject("ColorsAnalysis");
+            colorsAnalysis["ColorCode"] = ColorCode;
+            colorsAnalysis["ColorName"] = ColorName;
             // Tags the record with Section "Sample", so these entries can be told apart from other
             // sections' entries in ColorsAnalysis.
-            gameScore["Section"] = "Sample";
-            gameScore.SaveAsync();
+            colorsAnalysis["Section"] = "Sample";
+            colorsAnalysis.SaveAsync();
         }
     }
 }
