@@ -32,7 +32,7 @@ public class DrawLine : MonoBehaviour
     int tutorialCheck;
 
     private int ratePop;
-    private bool tutssnap;
+    private bool disclaimerShown;
 
 
     /// <summary>
@@ -469,16 +469,16 @@ public class DrawLine : MonoBehaviour
     public GameObject blocker1;
     public GameObject blocker2;
     /// <summary>
-    /// The disclaimer opens once, on the first frame myPlane is active. tutssnap is never reset, so
-    /// closing the disclaimer keeps it closed for the life of this object.
+    /// The disclaimer opens once, on the first frame myPlane is active. disclaimerShown is never
+    /// reset, so closing the disclaimer keeps it closed for the life of this object.
     /// </summary>
     void Update()
     {
         if (myPlane.activeSelf)
         {
-            if (!tutssnap) {
+            if (!disclaimerShown) {
                 disclaimerON();
-                tutssnap = true;
+                disclaimerShown = true;
             }
         }
     }
