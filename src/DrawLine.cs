@@ -24,7 +24,7 @@ public class DrawLine : MonoBehaviour
     public GameObject lastClicked;
     int UserDidRating;
     
-    private GameObject VectorCanvice;
+    private GameObject VectorCanvasObject;
     private GameObject maskCanvas;
     public GameObject SingleGameObject;
     private float oHeight;
@@ -221,17 +221,17 @@ public class DrawLine : MonoBehaviour
     /// </summary>
     private void ResizeScreen()
     {
-        VectorCanvice = GameObject.Find("UI");
+        VectorCanvasObject = GameObject.Find("UI");
         maskCanvas = GameObject.Find("mask Canvas");
-        if (VectorCanvice) {
+        if (VectorCanvasObject) {
             if (oHeight == 0) {
-                oHeight = VectorCanvice.transform.position.y;
+                oHeight = VectorCanvasObject.transform.position.y;
             }
-            VectorCanvas = VectorCanvice.GetComponent<Canvas>();
-            VectorCanvas2 = VectorCanvice.GetComponent<Canvas>();
-            VectorCanvice.transform.position = new Vector3(VectorCanvice.transform.position.x, VectorCanvice.transform.position.y, VectorCanvice.transform.position.z);
-            maskCanvas.GetComponent<RectTransform>().sizeDelta = VectorCanvice.GetComponent<RectTransform>().sizeDelta;
-            thisCamera.transform.position = new Vector3(VectorCanvice.transform.position.x, oHeight, -200);
+            VectorCanvas = VectorCanvasObject.GetComponent<Canvas>();
+            VectorCanvas2 = VectorCanvasObject.GetComponent<Canvas>();
+            VectorCanvasObject.transform.position = new Vector3(VectorCanvasObject.transform.position.x, VectorCanvasObject.transform.position.y, VectorCanvasObject.transform.position.z);
+            maskCanvas.GetComponent<RectTransform>().sizeDelta = VectorCanvasObject.GetComponent<RectTransform>().sizeDelta;
+            thisCamera.transform.position = new Vector3(VectorCanvasObject.transform.position.x, oHeight, -200);
             thisCamera.orthographicSize = oHeight;
         }
 
