@@ -113,14 +113,7 @@ public class DataBase : MonoBehaviour
 				string mycat = item.CatID.ToString (); 
 				myTab.GetComponent < UnityEngine.UI.Button > ().onClick.RemoveAllListeners ();
 				myTab.GetComponent < UnityEngine.UI.Button > ().onClick.AddListener (() => {
-					foreach (Transform child in ColorMenusHolder.transform) {
-						if (child.name == "color item(Clone)") {
-							Destroy (child.gameObject);
-						}
-						if (child.name == "Texture Item") {
-							child.gameObject.SetActive (false);
-						}
-					}
+					ClearColorTiles ();
 					GetColorsFromCategory (mycat);
 					
 					
@@ -137,14 +130,7 @@ public class DataBase : MonoBehaviour
 					myTab.transform.FindChild ("tab Name").gameObject.GetComponent < UnityEngine.UI.Text > ().color = Color.black;
 				});
 			}
-			foreach (Transform child in ColorMenusHolder.transform) {
-				if (child.name == "color item(Clone)") {
-					Destroy (child.gameObject);
-				}
-				if (child.name == "Texture Item") {
-					child.gameObject.SetActive (false);
-				}
-			}
+			ClearColorTiles ();
 			InitGetColorsFromCategory (CatType);  
 		}
 		catch (Exception e) {
@@ -154,6 +140,21 @@ public class DataBase : MonoBehaviour
 		
 	} 
 	
+	
+	/// <summary>
+	/// Removes the colour tiles and hides the texture items in the colour menu.
+	/// </summary>
+	void ClearColorTiles ()
+	{
+		foreach (Transform child in ColorMenusHolder.transform) {
+			if (child.name == "color item(Clone)") {
+				Destroy (child.gameObject);
+			}
+			if (child.name == "Texture Item") {
+				child.gameObject.SetActive (false);
+			}
+		}
+	}
 	
 	void GetColorsFromCategory (string catId)
 	{
