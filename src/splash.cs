@@ -177,9 +177,7 @@ result.Get<string>("ColorName"),
 
 
         }
-        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
-            PlayerPrefs.SetInt("Version", newVersion);
-        }
+        DownloadFinished(queryTask.IsFaulted);
         // Only the colours download hides the preloader. The category and type downloads never do.
         if (queryTask.IsCompleted) {
             MNP.HidePreloader();
@@ -219,9 +217,7 @@ result.Get<string>("ColorName"),
             DbAddNewColorCategory(CatID, CatName, CatType, CatOrder);
 
         }
-        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
-            PlayerPrefs.SetInt("Version", newVersion);
-        }
+        DownloadFinished(queryTask.IsFaulted);
 
         if (queryTask.IsFaulted) {
             new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
@@ -254,9 +250,7 @@ result.Get<string>("ColorName"),
             AddNewColorType(TypeID, TypeName);
 
         }
-        if (!queryTask.IsFaulted && --downloadsLeft == 0) {
-            PlayerPrefs.SetInt("Version", newVersion);
-        }
+        DownloadFinished(queryTask.IsFaulted);
 
         if (queryTask.IsFaulted) {
             new MobileNativeMessage(LanguageManager.Instance.GetTextValue("Alert"), LanguageManager.Instance.GetTextValue("FailedLoading"));
@@ -269,6 +263,15 @@ result.Get<string>("ColorName"),
 
 
 
+
+    /// <summary>
+    /// The last of the three downloads to succeed saves the cloud version.
+    /// </summary>
+    void DownloadFinished(bool failed) {
+        if (!failed && --downloadsLeft == 0) {
+            PlayerPrefs.SetInt("Version", newVersion);
+        }
+    }
 
     void DbAddNewColor(string ColorName, string ColorCode, string ColorType, string ColorCat, string r, string g, string b) {
 
